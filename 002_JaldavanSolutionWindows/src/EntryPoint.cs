@@ -24,7 +24,7 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.Windows
                     MessageBox.Show("値がありません。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                double dd_buildET = 0, ss_revisionET = 0;
+                double days = 0, twoSecondUnits = 0;
                 // Only digits, one dot and digits count as a version pair; any other argument,
                 // including a path, goes to the assembly-loading branch.
                 Regex r = new Regex("^[0-9]+\\.[0-9]+$");
@@ -38,14 +38,14 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.Windows
                         // The result is discarded; this only makes values beyond Int32 range throw
                         // OverflowException, which the catch turns into an error message.
                         Convert.ToInt32(valueSplits[0]);
-                        dd_buildET = Convert.ToDouble(valueSplits[0]);
+                        days = Convert.ToDouble(valueSplits[0]);
                     } catch(Exception) {
                         MessageBox.Show("値が正しくありません。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     try {
                         Convert.ToInt32(valueSplits[1]);
-                        ss_revisionET = Convert.ToDouble(valueSplits[1]);
+                        twoSecondUnits = Convert.ToDouble(valueSplits[1]);
                     } catch {
                         MessageBox.Show("値が正しくありません。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -54,10 +54,10 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.Windows
                     try {
                         // Assembly.LoadFile needs an absolute path; a relative path throws and
                         // ends up in the catch below.
-                        System.Reflection.Assembly ass = System.Reflection.Assembly.LoadFile(args[0]);
-                        System.Reflection.AssemblyName assName = ass.GetName();
-                        dd_buildET = assName.Version.Build;
-                        ss_revisionET = assName.Version.Revision;
+                        System.Reflection.Assembly asm = System.Reflection.Assembly.LoadFile(args[0]);
+                        System.Reflection.AssemblyName name = asm.GetName();
+                        days = name.Version.Build;
+                        twoSecondUnits = name.Version.Revision;
                     } catch {
                         MessageBox.Show("指定されたファイルの読み込みに失敗しました。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -67,10 +67,10 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.Windows
                 // conversion is applied to the result.
                 DateTime ResultDate = new DateTime(2000, 1, 1, 0, 0,0);
                 try {
-                    ResultDate = ResultDate.AddDays(dd_buildET);
+                    ResultDate = ResultDate.AddDays(days);
                     // Revision counts two-second steps. Example: 4400.11230 gives 4400 days after
                     // 2000/01/01, which is 2012/01/18, plus 22460 seconds, which is 06:14:20.
-                    ResultDate = ResultDate.AddSeconds(ss_revisionET * 2);
+                    ResultDate = ResultDate.AddSeconds(twoSecondUnits * 2);
                 } catch(ArgumentOutOfRangeException) {
                     MessageBox.Show("値が大きすぎます。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
