@@ -39,7 +39,7 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.コンソール {
 						// double is what is actually used.
 						Convert.ToInt32(version[0]);
 						days=Convert.ToDouble(version[0]);
-					}catch(Exception exc){
+					}catch(Exception){
 						Console.Out.WriteLine("値が正しくありません。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。");
 						return;
 					}
@@ -47,7 +47,7 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.コンソール {
 					try{
 						Convert.ToInt32(version[1]);
 						twoSecondUnits=Convert.ToDouble(version[1]);
-					}catch(Exception exc){
+					}catch(Exception){
 						Console.Out.WriteLine("値が正しくありません。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。");
 						return;
 					}
@@ -60,7 +60,7 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.コンソール {
 						AssemblyName name=asm.GetName();
 						days=name.Version.Build;
 						twoSecondUnits=name.Version.Revision;
-					}catch(Exception exc){
+					}catch(Exception){
 						Console.Out.WriteLine("指定されたファイルの読み込みに失敗しました。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。");
 						return;
 					}
@@ -74,7 +74,7 @@ namespace Jaldavan.Solution.アセンブリ作成日時判定.コンソール {
 					// Revision is counted in two-second units since local midnight, so it is
 					// doubled here; 11230 adds 22460 seconds, or 06:14:20.
 					date=date.AddSeconds(twoSecondUnits*2);
-				}catch(ArgumentOutOfRangeException exc){
+				}catch(ArgumentOutOfRangeException){
 					Console.Out.WriteLine("値が大きすぎます。\n引数に4400.11230のようにバージョンの4桁の下2つを指定してください。");
 					return;
 				}
